@@ -4,6 +4,7 @@ using tellera.utilities.Functions;
 using tellera.utilities.Models;
 using System;
 using System.Linq;
+using System.Net.Http;
 using System.Web.Http;
 
 namespace tellera.supplier.Controllers

@@ -3,6 +3,7 @@ using tellera.supplier.Models;
 using tellera.utilities.Functions;
 using tellera.utilities.Models;
 using System.Linq;
+using System.Net.Http;
 using System.Web.Http;
 
 namespace tellera.supplier.Controllers

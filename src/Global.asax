@@ -1,0 +1,1 @@
+<%@ Application Inherits="tellera.supplier.WebApiApplication" Language="C#" %>

@@ -1,0 +1,7 @@
+namespace tellera.utilities.Models
+{
+    public class logintoken
+    {
+        public string supplier_gid { get; set; }
+    }
+}
