@@ -2,6 +2,6 @@ namespace tellera.utilities.Models
 {
     public class logintoken
     {
-        public string supplier_gid { get; set; }
+        public string supplier_gid;
     }
 }
