@@ -34,15 +34,15 @@ namespace tellera.supplier.Controllers
         [HttpGet]
         public System.Net.Http.HttpResponseMessage Getinstitution()
         {
-            MdlAbmDashboard objapimdlcookbook = new MdlAbmDashboard();
+            MdlAbmDashboard objapimdldashboard = new MdlAbmDashboard();
             // GetValues throws if the Authorization header is absent; the Authorize attribute
             // normally rejects such requests before this runs.
             var authHeader = Request.Headers.GetValues("Authorization").FirstOrDefault();
             getsessionvalues = Objgetgid.gettokenvalueactualsupplier(authHeader);
             // The data layer fills the model in place, so the response body is whatever it wrote;
             // an unknown supplier yields an empty model with status OK.
-            objanchorbuyeronboard.DaGetinstitution(getsessionvalues.supplier_gid, objapimdlcookbook);
-            return Request.CreateResponse(System.Net.HttpStatusCode.OK, objapimdlcookbook);
+            objanchorbuyeronboard.DaGetinstitution(getsessionvalues.supplier_gid, objapimdldashboard);
+            return Request.CreateResponse(System.Net.HttpStatusCode.OK, objapimdldashboard);
         }
 
 
@@ -57,13 +57,13 @@ namespace tellera.supplier.Controllers
         [HttpGet]
         public System.Net.Http.HttpResponseMessage Getanchorbuyer(String institution_gid)
         {
-            MdlAbmDashboard objapimdlcookbook = new MdlAbmDashboard();
+            MdlAbmDashboard objapimdldashboard = new MdlAbmDashboard();
             var authHeader = Request.Headers.GetValues("Authorization").FirstOrDefault();
             getsessionvalues = Objgetgid.gettokenvalueactualsupplier(authHeader);
             // The institution id is narrowed by the token's supplier, so only anchor buyers linked
             // to both are expected back.
-            objanchorbuyeronboard.DaGetanchorbuyer(getsessionvalues.supplier_gid, institution_gid, objapimdlcookbook);
-            return Request.CreateResponse(System.Net.HttpStatusCode.OK, objapimdlcookbook);
+            objanchorbuyeronboard.DaGetanchorbuyer(getsessionvalues.supplier_gid, institution_gid, objapimdldashboard);
+            return Request.CreateResponse(System.Net.HttpStatusCode.OK, objapimdldashboard);
         }
 
 
@@ -77,13 +77,13 @@ namespace tellera.supplier.Controllers
         [HttpGet]
         public System.Net.Http.HttpResponseMessage GetDonuChartCount(String institution_gid, String anchorbuyer_gid)
         {
-            MdlAbmDashboard objapimdlcookbook = new MdlAbmDashboard();
+            MdlAbmDashboard objapimdldashboard = new MdlAbmDashboard();
             var authHeader = Request.Headers.GetValues("Authorization").FirstOrDefault();
             getsessionvalues = Objgetgid.gettokenvalueactualsupplier(authHeader);
             // Counts are scoped to the supplier, institution and anchor buyer together; changing
             // any one gives different chart numbers.
-            objanchorbuyeronboard.DaGetDonuChartCount(getsessionvalues.supplier_gid, institution_gid, anchorbuyer_gid, objapimdlcookbook);
-            return Request.CreateResponse(System.Net.HttpStatusCode.OK, objapimdlcookbook);
+            objanchorbuyeronboard.DaGetDonuChartCount(getsessionvalues.supplier_gid, institution_gid, anchorbuyer_gid, objapimdldashboard);
+            return Request.CreateResponse(System.Net.HttpStatusCode.OK, objapimdldashboard);
         }
 
 
@@ -96,11 +96,11 @@ namespace tellera.supplier.Controllers
 
         public System.Net.Http.HttpResponseMessage Getanchorbuyerqueryfrominstitution(String institution_gid, String anchorbuyer_gid)
         {
-            MdlAbmDashboard objapimdlcookbook = new MdlAbmDashboard();
+            MdlAbmDashboard objapimdldashboard = new MdlAbmDashboard();
             var authHeader = Request.Headers.GetValues("Authorization").FirstOrDefault();
             getsessionvalues = Objgetgid.gettokenvalueactualsupplier(authHeader);
-            objanchorbuyeronboard.Getanchorbuyerqueryfrominstitution(getsessionvalues.supplier_gid, institution_gid, anchorbuyer_gid, objapimdlcookbook);
-            return Request.CreateResponse(System.Net.HttpStatusCode.OK, objapimdlcookbook);
+            objanchorbuyeronboard.Getanchorbuyerqueryfrominstitution(getsessionvalues.supplier_gid, institution_gid, anchorbuyer_gid, objapimdldashboard);
+            return Request.CreateResponse(System.Net.HttpStatusCode.OK, objapimdldashboard);
         }
     }
 }

@@ -27,11 +27,11 @@ namespace tellera.supplier.Controllers
         [HttpGet]
         public System.Net.Http.HttpResponseMessage GetEmployeename()
         {
-            MdlSupplierProfile objapimdlcookbook = new MdlSupplierProfile();
+            MdlSupplierProfile objapimdlprofile = new MdlSupplierProfile();
             var authHeader = Request.Headers.GetValues("Authorization").FirstOrDefault();
             getsessionvalues = Objgetgid.gettokenvalueactualsupplier(authHeader);
-            objSupplier.DaGetEmployeename(getsessionvalues.supplier_gid, objapimdlcookbook);
-            return Request.CreateResponse(System.Net.HttpStatusCode.OK, objapimdlcookbook);
+            objSupplier.DaGetEmployeename(getsessionvalues.supplier_gid, objapimdlprofile);
+            return Request.CreateResponse(System.Net.HttpStatusCode.OK, objapimdlprofile);
         }
 
         /// <summary>
@@ -42,11 +42,11 @@ namespace tellera.supplier.Controllers
         [HttpGet]
         public System.Net.Http.HttpResponseMessage profilecheck()
         {
-            MdlSupplierProfile objapimdlcookbook = new MdlSupplierProfile();
+            MdlSupplierProfile objapimdlprofile = new MdlSupplierProfile();
             var authHeader = Request.Headers.GetValues("Authorization").FirstOrDefault();
             getsessionvalues = Objgetgid.gettokenvalueactualsupplier(authHeader);
-            objSupplier.Daprofilecheck(objapimdlcookbook, getsessionvalues.supplier_gid);
-            return Request.CreateResponse(System.Net.HttpStatusCode.OK, objapimdlcookbook);
+            objSupplier.Daprofilecheck(objapimdlprofile, getsessionvalues.supplier_gid);
+            return Request.CreateResponse(System.Net.HttpStatusCode.OK, objapimdlprofile);
         }
     }
 }
