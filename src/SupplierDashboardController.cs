@@ -22,7 +22,7 @@ namespace tellera.supplier.Controllers
         /// A new controller instance is created per request by Web API, so these fields are not
         /// shared between callers.
         /// </summary>
-        DaSupplierDashboard objanchorbuyeronboard = new DaSupplierDashboard();
+        DaSupplierDashboard objSupplierDashboard = new DaSupplierDashboard();
         session_values Objgetgid = new session_values();
         logintoken getsessionvalues = new logintoken();
 
@@ -41,7 +41,7 @@ namespace tellera.supplier.Controllers
             getsessionvalues = Objgetgid.gettokenvalueactualsupplier(authHeader);
             // The data layer fills the model in place, so the response body is whatever it wrote;
             // an unknown supplier yields an empty model with status OK.
-            objanchorbuyeronboard.DaGetinstitution(getsessionvalues.supplier_gid, objapimdldashboard);
+            objSupplierDashboard.DaGetinstitution(getsessionvalues.supplier_gid, objapimdldashboard);
             return Request.CreateResponse(System.Net.HttpStatusCode.OK, objapimdldashboard);
         }
 
@@ -62,7 +62,7 @@ namespace tellera.supplier.Controllers
             getsessionvalues = Objgetgid.gettokenvalueactualsupplier(authHeader);
             // The institution id is narrowed by the token's supplier, so only anchor buyers linked
             // to both are expected back.
-            objanchorbuyeronboard.DaGetanchorbuyer(getsessionvalues.supplier_gid, institution_gid, objapimdldashboard);
+            objSupplierDashboard.DaGetanchorbuyer(getsessionvalues.supplier_gid, institution_gid, objapimdldashboard);
             return Request.CreateResponse(System.Net.HttpStatusCode.OK, objapimdldashboard);
         }
 
@@ -82,7 +82,7 @@ namespace tellera.supplier.Controllers
             getsessionvalues = Objgetgid.gettokenvalueactualsupplier(authHeader);
             // Counts are scoped to the supplier, institution and anchor buyer together; changing
             // any one gives different chart numbers.
-            objanchorbuyeronboard.DaGetDonuChartCount(getsessionvalues.supplier_gid, institution_gid, anchorbuyer_gid, objapimdldashboard);
+            objSupplierDashboard.DaGetDonuChartCount(getsessionvalues.supplier_gid, institution_gid, anchorbuyer_gid, objapimdldashboard);
             return Request.CreateResponse(System.Net.HttpStatusCode.OK, objapimdldashboard);
         }
 
@@ -99,7 +99,7 @@ namespace tellera.supplier.Controllers
             MdlAbmDashboard objapimdldashboard = new MdlAbmDashboard();
             var authHeader = Request.Headers.GetValues("Authorization").FirstOrDefault();
             getsessionvalues = Objgetgid.gettokenvalueactualsupplier(authHeader);
-            objanchorbuyeronboard.Getanchorbuyerqueryfrominstitution(getsessionvalues.supplier_gid, institution_gid, anchorbuyer_gid, objapimdldashboard);
+            objSupplierDashboard.Getanchorbuyerqueryfrominstitution(getsessionvalues.supplier_gid, institution_gid, anchorbuyer_gid, objapimdldashboard);
             return Request.CreateResponse(System.Net.HttpStatusCode.OK, objapimdldashboard);
         }
     }
